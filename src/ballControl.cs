@@ -1,0 +1,104 @@
+using UnityEngine;
+
+public class ballControl : MonoBehaviour 
+{
+	Transform ballTransform;
+	public GameObject forceObject;
+	public GameObject explosionEffect;
+	float timeDiff;
+	float timeDiff2;
+	bool played=false;
+	public GameObject ballIncrement;
+
+	public bool canRotate=true;
+	public float rotationSpeed=50;
+
+	void Start () {
+		ballTransform=transform;
+	}
+
+	void endGameShowBestScore(){
+			Transform tr=GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Transform>();
+			tr.position=new Vector3(-6.02f,4.61f,-28.16f);
+
+			GameObject.FindWithTag("AdsManager").GetComponent<Adsmanager>().showAd();
+			Destroy(gameObject);
+			Debug.Log("ball is destroyed");
+
+	}
+	void OnBecameInvisible()
+	{
+		// With no balls left, the end screen waits three seconds so that cans can still fall.
+		if(touchControl.ballCount<=0)
+			Invoke("endGameShowBestScore",3);
+		else
+		{
+			Destroy(gameObject);
+			Debug.Log("ball is destroyed");
+		}
+	}
+
+	void OnCollisionEnter(Collision collision) {
+		string nameOnCollision=collision.gameObject.name;
+		if(!played)
+		{
+			// The level layout splits at x = 25: cans are below it and targets above it, so each
+			// sound plays only for its own kind.
+			if(transform.position.x<25)
+			{
+				if(nameOnCollision.Contains("can")||nameOnCollision.Contains("Can"))
+				{
+					played=true;
+					audio.Play();
+				}
+			}
+		}
+		if(!played)
+		{
+			if(transform.position.x>25)
+			{
+				if(nameOnCollision.Contains("arget"))
+				{
+					played=true;
+					audio.Play();
+				}
+					
+			}
+		}
+		
+		if(nameOnCollision.Contains("explosive"))
+		{
+			// The two second cooldown means repeated contacts during one hit spawn one explosion;
+			// timeDiff starts at 0, so no explosion occurs within two seconds of the level
+			// loading.
+			if(Time.timeSinceLevelLoad-timeDiff>2)
+			{
+				GameObject forceobj= Instantiate(forceObject,transform.position,transform.rotation) as GameObject;
+				GameObject expobj= Instantiate(explosionEffect,transform.position,transform.rotation) as GameObject;
+				timeDiff=Time.timeSinceLevelLoad;
+
+			}
+		}
+		else if(nameOnCollision.Contains("extra"))
+		{
+			if(Time.timeSinceLevelLoad-timeDiff2>2)
+			{
+				// Each hit on "extra", at most one every two seconds, adds one ball to the shared
+				// count.
+				touchControl.ballCount++;
+				timeDiff2=Time.timeSinceLevelLoad;
+				GameObject bollincrement=Instantiate(ballIncrement) as GameObject;
+				Destroy(bollincrement,1);
+				if(!played)
+				{
+					if(transform.position.x<25)
+					{
+						played=true;
+						audio.Play();
+					}
+				}
+			}	
+		}
+	}
+
+}
