@@ -37,8 +37,8 @@ public static class Program {
 		}
 		else if(line=="key escape")
 			Input.down.Add(KeyCode.Escape);
-		else if(command=="wait")
-			frames=(int)Math.Round(float.Parse(arg)/.02);
+		else if(command=="wait"&&float.TryParse(arg,out var seconds))
+			frames=(int)Math.Round(seconds/.02);
 		else if(command=="hit"&&target!=null&&ball!=null)
 			Engine.Call(ball,"OnCollisionEnter",new Collision{gameObject=target});
 		else if(line=="gone"&&ball!=null)
