@@ -56,6 +56,7 @@ public class pauseControl : MonoBehaviour {
 				Time.timeScale=1;
 				pauseUIObject.enabled=true;
 				canPaused=true;
+				CancelInvoke("latePause");
 				Destroy(currentPausePrefab);
 				
 			}

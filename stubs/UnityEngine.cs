@@ -69,7 +69,8 @@ public class Transform : Component {
 public class MonoBehaviour : Component {
 	internal int state;
 	internal IEnumerator co;
-	public void Invoke(string method,float time){Engine.Later(time,()=>Engine.Call(this,method));}
+	public void Invoke(string method,float time){Engine.Later(time,()=>Engine.Call(this,method),(this,method));}
+	public void CancelInvoke(string method){Engine.timers.RemoveAll(t=>Equals(t.key,(this,method)));}
 	public static void print(object message){WriteLine(message);}
 }
 
@@ -90,7 +91,6 @@ public record struct Vector3(float x,float y,float z) {
 	public static Vector3 operator+(Vector3 a,Vector3 b){return new Vector3(a.x+b.x,a.y+b.y,a.z+b.z);}
 	public static Vector3 operator-(Vector3 a,Vector3 b){return a+b*-1;}
 	public static Vector3 operator*(Vector3 a,float f){return new Vector3(a.x*f,a.y*f,a.z*f);}
-	public override string ToString(){return "("+x+", "+y+", "+z+")";}
 }
 
 public static class Physics {
@@ -143,7 +143,7 @@ public class WWW {public WWW(string url){WriteLine("request "+url);}}
 public static class Engine {
 	public static (string name,Action build)[] scenes;
 	public static List<GameObject> objs=new List<GameObject>();
-	static List<(decimal due,Action act)> timers=new List<(decimal,Action)>();
+	public static List<(decimal due,Action act,object key)> timers=new();
 	public static decimal time;
 	public static int next=-1;
 
@@ -161,7 +161,7 @@ public static class Engine {
 			objs.Remove(t.gameObject);
 		return g;
 	}
-	public static void Later(float seconds,Action act){timers.Add((time+(decimal)seconds,act));}
+	public static void Later(float seconds,Action act,object key=null){timers.Add((time+(decimal)seconds,act,key));}
 	public static object Call(Component c,string method,params object[] args){
 		var m=c.GetType().GetMethod(method,BindingFlags.Instance|BindingFlags.Public|BindingFlags.NonPublic);
 		return m?.Invoke(c,m.GetParameters().Length>0?args:null);
