@@ -18,8 +18,7 @@ public class ballControl : MonoBehaviour
 	}
 
 	void endGameShowBestScore(){
-			Transform tr=GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Transform>();
-			tr.position=new Vector3(-6.02f,4.61f,-28.16f);
+			GameObject.FindGameObjectWithTag("MainCamera").transform.position=new Vector3(-6.02f,4.61f,-28.16f);
 
 			GameObject.FindWithTag("AdsManager").GetComponent<Adsmanager>().showAd();
 			Destroy(gameObject);
@@ -73,8 +72,8 @@ public class ballControl : MonoBehaviour
 			// loading.
 			if(Time.timeSinceLevelLoad-timeDiff>2)
 			{
-				GameObject forceobj= Instantiate(forceObject,transform.position,transform.rotation) as GameObject;
-				GameObject expobj= Instantiate(explosionEffect,transform.position,transform.rotation) as GameObject;
+				Instantiate(forceObject,transform.position,transform.rotation);
+				Instantiate(explosionEffect,transform.position,transform.rotation);
 				timeDiff=Time.timeSinceLevelLoad;
 
 			}
@@ -87,8 +86,7 @@ public class ballControl : MonoBehaviour
 				// count.
 				touchControl.ballCount++;
 				timeDiff2=Time.timeSinceLevelLoad;
-				GameObject bollincrement=Instantiate(ballIncrement) as GameObject;
-				Destroy(bollincrement,1);
+				Destroy(Instantiate(ballIncrement),1);
 				if(!played)
 				{
 					if(transform.position.x<25)
