@@ -5,8 +5,8 @@ public class ballControl : MonoBehaviour
 	Transform ballTransform;
 	public GameObject forceObject;
 	public GameObject explosionEffect;
-	float timeDiff;
-	float timeDiff2;
+	float lastExplosionTime;
+	float lastExtraTime;
 	bool played=false;
 	public GameObject ballIncrement;
 
@@ -68,24 +68,24 @@ public class ballControl : MonoBehaviour
 		if(nameOnCollision.Contains("explosive"))
 		{
 			// The two second cooldown means repeated contacts during one hit spawn one explosion;
-			// timeDiff starts at 0, so no explosion occurs within two seconds of the level
+			// lastExplosionTime starts at 0, so no explosion occurs within two seconds of the level
 			// loading.
-			if(Time.timeSinceLevelLoad-timeDiff>2)
+			if(Time.timeSinceLevelLoad-lastExplosionTime>2)
 			{
 				Instantiate(forceObject,transform.position,transform.rotation);
 				Instantiate(explosionEffect,transform.position,transform.rotation);
-				timeDiff=Time.timeSinceLevelLoad;
+				lastExplosionTime=Time.timeSinceLevelLoad;
 
 			}
 		}
 		else if(nameOnCollision.Contains("extra"))
 		{
-			if(Time.timeSinceLevelLoad-timeDiff2>2)
+			if(Time.timeSinceLevelLoad-lastExtraTime>2)
 			{
 				// Each hit on "extra", at most one every two seconds, adds one ball to the shared
 				// count.
 				touchControl.ballCount++;
-				timeDiff2=Time.timeSinceLevelLoad;
+				lastExtraTime=Time.timeSinceLevelLoad;
 				Destroy(Instantiate(ballIncrement),1);
 				if(!played)
 				{
