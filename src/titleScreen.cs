@@ -6,10 +6,10 @@ public class titleScreen : MonoBehaviour {
 
 	void Start () {
 		// Loads the scene automatically after loadtime seconds unless a click loads it first.
-		Invoke ("a1",loadtime);
+		Invoke ("loadLevel",loadtime);
 	}
 
-	void a1(){
+	void loadLevel(){
 		Application.LoadLevel (levelId);
 		}
 	// Update is called once per frame
